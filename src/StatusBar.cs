@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class StatusBar : MonoBehaviour {
+
+	public static int Power = 100;
+}

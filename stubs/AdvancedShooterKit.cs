@@ -1,0 +1,28 @@
+// Plain stand-in for the Advanced Shooter Kit asset: the player's controls and weapons.
+using UnityEngine;
+
+namespace AdvancedShooterKit {
+
+	public class WeaponBase {
+		public static bool shooted;
+	}
+
+	public class ASKInputManager : MonoBehaviour {
+		public int rounds = 10, pains;
+		public bool jumped, zoomed;
+
+		public void Fire () {
+			RaycastHit hit;
+			if (rounds == 0) return;
+			rounds--;
+			WeaponBase.shooted = true;
+			if (Physics.Raycast (transform.position, transform.forward, out hit, 100) && hit.collider.GetComponent<Enemy> ())
+				hit.collider.GetComponent<Enemy> ().health--;
+		}
+		public void Reload () { rounds = 10; }
+		public bool WeaponChange () { return false; }
+		public void Jump () { jumped = true; }
+		public void Zoom () { zoomed = true; }
+		public void Pain () { pains++; }
+	}
+}

@@ -1,0 +1,7 @@
+// Plain stand-in for the mini-map asset's icon of its object.
+using UnityEngine;
+
+public class bl_MiniMapItem : MonoBehaviour {
+	public bool shown = true;
+	public void DestroyItem (bool immediate) { shown = false; }
+}

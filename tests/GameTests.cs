@@ -1,0 +1,36 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class GameTests {
+
+	static Enemy EnemyOf (LevelManager manager, int level, int index) { return manager.Levels[level].transform.GetChild (index).GetComponent<Enemy> (); }
+
+	static void Play (int frames) { for (int i = 0; i < frames; i++) Engine.Step (0.1f); }
+
+	[Fact]
+	public void APlayedLevelIsWonWhenEveryEnemyIsDown () {
+		Program.Main (new string[] { "2" });
+		LevelManager manager = GameObject.all.Find (g => g.name == "LevelManager").GetComponent<LevelManager> ();
+		Play (60);
+		Assert.Equal (Enumerable.Range (1, 10), manager.EnmyCount);
+		Assert.Equal (3, LevelManager.currentCount);
+		for (int i = 0; i < 3; i++) Assert.False (EnemyOf (manager, 2, i).gameObject.activeSelf);
+		Assert.True (CanvasManagment.Instance.YouWin.activeSelf);
+	}
+
+	[Fact]
+	public void EnemiesWithinFortyUnitsChaseAndHurtThePlayer () {
+		CanvasManagment.CurrentLevel = 2;
+		LevelManager manager = Program.Scene ();
+		int power = StatusBar.Power;
+		Play (210);
+		for (int i = 0; i < 2; i++) Assert.InRange (Vector3.Distance (EnemyOf (manager, 2, i).transform.position, manager.Follow.transform.position), 1.9f, 2.1f);
+		Assert.True (manager.Follow.GetComponent<PlayerAttacker> ().MyInput.pains > (power - StatusBar.Power) / 10);
+		Enemy far = EnemyOf (manager, 2, 2);
+		Assert.Equal (40, far.transform.position.x);
+		far.health = 4;
+		Play (10);
+		Assert.True (far.transform.position.x < 40);
+	}
+}
