@@ -23,7 +23,7 @@ public class Enemy : MonoBehaviour
 		nextAttack = true;
 		Attacking = false;
 		Ngle = -16.6f;
-
+		StartCoroutine(Attack());
 	}
 	void Update()
 	{

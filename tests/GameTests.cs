@@ -20,17 +20,31 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void EnemiesWithinFortyUnitsChaseAndHurtThePlayer () {
+	public void EnemiesWithinFortyUnitsChaseHurtAndShootThePlayer () {
 		CanvasManagment.CurrentLevel = 2;
 		LevelManager manager = Program.Scene ();
 		int power = StatusBar.Power;
 		Play (210);
 		for (int i = 0; i < 2; i++) Assert.InRange (Vector3.Distance (EnemyOf (manager, 2, i).transform.position, manager.Follow.transform.position), 1.9f, 2.1f);
+		Assert.True (StatusBar.Power < power);
 		Assert.True (manager.Follow.GetComponent<PlayerAttacker> ().MyInput.pains > (power - StatusBar.Power) / 10);
 		Enemy far = EnemyOf (manager, 2, 2);
 		Assert.Equal (40, far.transform.position.x);
 		far.health = 4;
 		Play (10);
 		Assert.True (far.transform.position.x < 40);
+	}
+
+	[Fact]
+	public void AnEnemyGunHitsThePlayerOncePerFireRate () {
+		LevelManager manager = Program.Scene ();
+		Play (2);
+		Enemy enemy = EnemyOf (manager, CanvasManagment.CurrentLevel, 0);
+		enemy.transform.rotation = Quaternion.LookRotation (new Vector3 (-1, 0, 0));
+		int power = StatusBar.Power;
+		enemy.eg.Fire ();
+		enemy.eg.Fire ();
+		Assert.Equal (1, manager.Follow.GetComponent<PlayerAttacker> ().MyInput.pains);
+		Assert.Equal (power - 10, StatusBar.Power);
 	}
 }
