@@ -60,10 +60,8 @@ public class Program {
 		Engine.Step (0.1f);
 		GameObject won = CanvasManagment.Instance.YouWin;
 		for (int frame = 2; frame <= 1200 && !won.activeSelf; frame++) {
-			if (frame % 10 == 0) {
-				if (attacker.MyInput.rounds == 0) attacker.Reload ();
-				attacker.Fire ();
-			}
+			if (attacker.MyInput.rounds == 0) attacker.Reload ();
+			if (frame % 10 == 0) attacker.Fire ();
 			Engine.Step (0.1f);
 		}
 		System.Console.WriteLine (LevelManager.currentCount + " enemies down, power " + StatusBar.Power + (won.activeSelf ? ", won" : ", not won"));

@@ -1,4 +1,4 @@
-// Plain stand-in for a shootable target: Damage takes from its health of 3 and deactivates it at 0.
+// Plain stand-in for a shootable target.
 using UnityEngine;
 
 public class ShootableBox : MonoBehaviour {
