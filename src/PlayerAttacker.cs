@@ -65,7 +65,7 @@ public class PlayerAttacker : MonoBehaviour {
 
 public void CollectWeapon()
 	{
-	
+		MyInput.CollectWeapon ();
 	}
 
 

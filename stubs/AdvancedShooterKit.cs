@@ -8,7 +8,7 @@ namespace AdvancedShooterKit {
 	}
 
 	public class ASKInputManager : MonoBehaviour {
-		public int rounds = 10, pains;
+		public int rounds = 10, weapons = 1, weapon, pains;
 		public bool jumped, zoomed;
 
 		public void Fire () {
@@ -20,7 +20,8 @@ namespace AdvancedShooterKit {
 				hit.collider.GetComponent<Enemy> ().health--;
 		}
 		public void Reload () { rounds = 10; }
-		public bool WeaponChange () { return false; }
+		public void CollectWeapon () { weapons++; }
+		public bool WeaponChange () { weapon = (weapon + 1) % weapons; return weapons > 1; }
 		public void Jump () { jumped = true; }
 		public void Zoom () { zoomed = true; }
 		public void Pain () { pains++; }

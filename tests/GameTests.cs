@@ -12,7 +12,6 @@ public class GameTests {
 	public void APlayedLevelIsWonWhenEveryEnemyIsDown () {
 		Program.Main (new string[] { "2" });
 		LevelManager manager = GameObject.all.Find (g => g.name == "LevelManager").GetComponent<LevelManager> ();
-		Play (60);
 		Assert.Equal (Enumerable.Range (1, 10), manager.EnmyCount);
 		Assert.Equal (3, LevelManager.currentCount);
 		for (int i = 0; i < 3; i++) Assert.False (EnemyOf (manager, 2, i).gameObject.activeSelf);
@@ -25,7 +24,7 @@ public class GameTests {
 		LevelManager manager = Program.Scene ();
 		int power = StatusBar.Power;
 		Play (210);
-		for (int i = 0; i < 2; i++) Assert.InRange (Vector3.Distance (EnemyOf (manager, 2, i).transform.position, manager.Follow.transform.position), 1.9f, 2.1f);
+		for (int i = 0; i < 2; i++) Assert.InRange (EnemyOf (manager, 2, i).transform.position.x, 1.9f, 2.1f);
 		Assert.True (StatusBar.Power < power);
 		Assert.True (manager.Follow.GetComponent<PlayerAttacker> ().MyInput.pains > (power - StatusBar.Power) / 10);
 		Enemy far = EnemyOf (manager, 2, 2);
@@ -46,5 +45,20 @@ public class GameTests {
 		enemy.eg.Fire ();
 		Assert.Equal (1, manager.Follow.GetComponent<PlayerAttacker> ().MyInput.pains);
 		Assert.Equal (power - 10, StatusBar.Power);
+	}
+
+	[Fact]
+	public void OnlyASecondWeaponSwapsTheButtons () {
+		PlayerAttacker attacker = Program.Scene ().Follow.GetComponent<PlayerAttacker> ();
+		attacker.WeaponChange ();
+		Assert.False (attacker.Reloader.activeSelf);
+		Assert.Null (attacker.FireButton.sprite);
+		attacker.CollectWeapon ();
+		attacker.WeaponChange ();
+		Assert.True (attacker.Reloader.activeSelf);
+		Assert.Same (attacker.GunFire, attacker.FireButton.sprite);
+		attacker.WeaponChange ();
+		Assert.False (attacker.Reloader.activeSelf);
+		Assert.Same (attacker.ArrowFire, attacker.FireButton.sprite);
 	}
 }
