@@ -111,6 +111,7 @@ public class Enemy : MonoBehaviour
 	}
 	void Shoot()
 	{
+		if (health <= 0) return;
 
 		// The int overload excludes the max, so this picks 1 to 4.
 		GetComponent<Animator>().SetInteger("Action", Random.Range(1, 5));

@@ -68,6 +68,7 @@ public class EnmyGun : MonoBehaviour {
 		// The muzzle effect is the first child of gunEnd, looked up once and then cached.
 		if(!particles) particles = gunEnd.gameObject.transform.GetChild(0).gameObject; 
 		particles.SetActive(true);
+		laserLine.enabled = true;
 		yield return shotDuration;
 		laserLine.enabled = false;
 		particles.SetActive(false);

@@ -9,7 +9,6 @@ namespace AdvancedShooterKit {
 
 	public class ASKInputManager : MonoBehaviour {
 		public int rounds = 10, weapons = 1, weapon, pains;
-		public bool jumped, zoomed;
 
 		public void Fire () {
 			RaycastHit hit;
@@ -22,8 +21,8 @@ namespace AdvancedShooterKit {
 		public void Reload () { rounds = 10; }
 		public void CollectWeapon () { weapons++; }
 		public bool WeaponChange () { weapon = (weapon + 1) % weapons; return weapons > 1; }
-		public void Jump () { jumped = true; }
-		public void Zoom () { zoomed = true; }
+		public void Jump () { }
+		public void Zoom () { }
 		public void Pain () { pains++; }
 	}
 }

@@ -121,13 +121,13 @@ namespace UnityEngine {
 	}
 
 	public class NavMeshAgent : MonoBehaviour {
-		public float speed = 3.5f, stoppingDistance;
+		public float stoppingDistance;
 		bool moving;
 		Vector3 destination;
 		public float remainingDistance { get { return Vector3.Distance (transform.position, destination); } }
 		public void SetDestination (Vector3 target) { destination = target; moving = true; }
 		void Update () {
-			float step = System.Math.Min (speed * Time.deltaTime, remainingDistance - stoppingDistance);
+			float step = System.Math.Min (3.5f * Time.deltaTime, remainingDistance - stoppingDistance);
 			if (moving && step > 0) transform.position = transform.position + (destination - transform.position) * (step / remainingDistance);
 		}
 	}

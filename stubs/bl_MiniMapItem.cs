@@ -2,6 +2,5 @@
 using UnityEngine;
 
 public class bl_MiniMapItem : MonoBehaviour {
-	public bool shown = true;
-	public void DestroyItem (bool immediate) { shown = false; }
+	public void DestroyItem (bool immediate) { }
 }

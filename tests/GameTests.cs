@@ -45,6 +45,9 @@ public class GameTests {
 		enemy.eg.Fire ();
 		Assert.Equal (1, manager.Follow.GetComponent<PlayerAttacker> ().MyInput.pains);
 		Assert.Equal (power - 10, StatusBar.Power);
+		Play (3);
+		enemy.eg.Fire ();
+		Assert.True (enemy.GetComponent<LineRenderer> ().enabled);
 	}
 
 	[Fact]
