@@ -5,7 +5,7 @@ public class Enemy : MonoBehaviour
 {
 
 	public float distanceAway;
-	public Transform thisObject; // The thing that needs to handle the death effecj
+	public Transform thisObject; // The thing that needs to handle the death effect
 	public Transform target;
 	NavMeshAgent navComponent;
 	public int health;
@@ -48,7 +48,6 @@ public class Enemy : MonoBehaviour
 				}
 				else
 				{
-					target = null;
 					target = GameObject.FindGameObjectWithTag("Player").transform;
 
 				}
@@ -128,9 +127,7 @@ public class Enemy : MonoBehaviour
 	}
 	IEnumerator Attack()
 	{
-		bool i = true;
-
-		while (i)
+		while (true)
 		{
 			yield return new WaitForSeconds(Random.Range(5f, 10f));
 			if (GetComponent<Animator>().GetBool("Attack") == true && GetComponent<Animator>().GetBool("Dead") == false)
