@@ -66,7 +66,7 @@ public class EnmyGun : MonoBehaviour {
 	
 	IEnumerator ShotEffect () {
 		// The muzzle effect is the first child of gunEnd, looked up once and then cached.
-		if(!particles) particles = gunEnd.gameObject.transform.GetChild(0).gameObject; 
+		if(!particles) particles = gunEnd.GetChild(0).gameObject; 
 		particles.SetActive(true);
 		laserLine.enabled = true;
 		yield return shotDuration;

@@ -20,7 +20,7 @@ public class LevelManager : MonoBehaviour {
 
 		Levels[CanvasManagment.CurrentLevel].SetActive(true);
 		// Places the player at a random child of Positions.
-		Player.transform.position = Positions.transform.GetChild (Random.Range (0, Positions.transform.childCount)).transform.position;
+		Player.transform.position = Positions.transform.GetChild (Random.Range (0, Positions.transform.childCount)).position;
 	}
 	
 	// Update is called once per frame
