@@ -12,11 +12,11 @@ public class PlayerAttacker : MonoBehaviour {
 	public Sprite GunWeapon, GunFire, ArrowWeapon, ArrowFire;
 	public GameObject Reloader;
 	public static GameObject MyEnum;
-	int cp;
+	int weapon;
 	float changerate;
 	// Use this for initialization
 	void Start () {
-		cp = 0;
+		weapon = 0;
 		// Exposes this object through the static MyEnum.
 		MyEnum = this.gameObject;
 		changerate= Time.time;
@@ -37,15 +37,15 @@ public class PlayerAttacker : MonoBehaviour {
 	public void WeaponChange()
 	{
 		if (MyInput.WeaponChange ()) {
-			// cp toggles between 0 and 1 only when the switch succeeds, and Reloader is shown only
-			// at 1.
-			if (cp == 0) {
-				cp = 1;
+			// weapon toggles between 0 and 1 only when the switch succeeds, and Reloader is shown
+			// only at 1.
+			if (weapon == 0) {
+				weapon = 1;
 				Reloader.SetActive (true);
 				WeaponChanger.sprite = ArrowWeapon;
 				FireButton.sprite = GunFire;
 			} else {
-				cp = 0;
+				weapon = 0;
 				Reloader.SetActive (false);
 				WeaponChanger.sprite = GunWeapon;
 				FireButton.sprite = ArrowFire;
